@@ -98,7 +98,7 @@ namespace Alchemex.NET
         public Folder(Repository repository, string path)
         {
             Name = System.IO.Path.GetFileName(path);
-            Reports = Directory.GetFiles(path, "*.al_").OrderBy(f => f, StringComparer.Ordinal)
+            Reports = Directory.GetFiles(path, "*.al_")
                 .Select(f => new Report(repository, Name, System.IO.Path.GetFileNameWithoutExtension(f))).ToList();
         }
     }
